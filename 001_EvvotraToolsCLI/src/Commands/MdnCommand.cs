@@ -176,7 +176,7 @@ namespace Evvotra.Tools.CLI.Commands
             );          
             // The three options arrive in the order listed, so the lambda's parameters must stay
             // in the same order as the options.
-            UpdatePlanCommand.SetHandlerCusom(mdnOption, newPlanSkuOption,
+            UpdatePlanCommand.SetHandlerCusom<string>(mdnOption, newPlanSkuOption,
                 updatePlanTypeOption, async (string mdn, string newPlanSku, string planType) =>
             {
                 // The MDN is not put in the request body; it is passed to the helper separately

@@ -1,6 +1,5 @@
 using Evvotra.Tools.CLI.Helpers.Authorization.DTOs;
 using Evvotra.Tools.CLI.Helpers.Base;
-using PRINETOR.Domain.Core.Authentication.Models.Token;
 using PRINETOR.Infrastructure.Services.Abstractions.Model.DTOs;
 
 namespace Evvotra.Tools.CLI.Interfaces

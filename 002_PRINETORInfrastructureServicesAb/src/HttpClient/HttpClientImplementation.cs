@@ -103,9 +103,9 @@ public sealed class HttpClientImplementation : IHttpClient
         try
         {
             _httpClient = HeaderHttpClient(customHeaders);
-            // XML mode serializes the entity with SerializeXmlToString. Otherwise Newtonsoft JSON
+            // XML mode serializes the entity with ObjectExtensions.Serialize. Otherwise Newtonsoft JSON
             // is used.
-            var dto = isJson == false ? entity.SerializeXmlToString() : JsonConvert.SerializeObject(entity);
+            var dto = isJson == false ? entity.Serialize(false) : JsonConvert.SerializeObject(entity);
 
             using var content = new StringContent(dto, Encoding.UTF8, mediaType);
             var response = await _httpClient.PostAsync(requestUri, content, cancellationToken);
