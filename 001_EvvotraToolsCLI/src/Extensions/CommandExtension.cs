@@ -7,15 +7,14 @@ namespace Evvotra.Tools.CLI.Extensions;
 public static class CommandExtension
 {
     /// <summary>
-    /// Wires a handler with no options; the spinner starts before the call and stops in finally,
-    /// even when the call throws.
+    /// Wires a handler with no options; the function starts the spinner itself, once it has read
+    /// its input, and the spinner stops in finally, even when the call throws.
     /// </summary>
     public static void SetHandlerCusom(this Command command, Func<Task<bool>> function)
     {
         command.SetHandler(
         async () =>
         {
-            ConsoleSpinner.Start();
             try
             {
                 var result = function();
