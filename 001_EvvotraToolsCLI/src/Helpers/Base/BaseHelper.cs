@@ -7,12 +7,24 @@ using System.Collections.Generic;
 namespace Evvotra.Tools.CLI.Helpers.Base
 {
     /// <summary>
-    /// The shared base for the helpers. It only forwards the HTTP client to BaseService.
+    /// The shared base for the helpers. It forwards the HTTP client to BaseService and sets every
+    /// helper's URL.
     /// </summary>
     public class BaseHelper : BaseService
     {
         public BaseHelper(IHttpClient httpClient) : base(httpClient)
         {
+        }
+
+        /// <summary>
+        /// When EVVOTRA_API_URL is set, its scheme, host and port replace the URL's; the path stays.
+        /// </summary>
+        public new IHttpClient SetBaseUrl(string url)
+        {
+            var apiUrl = Environment.GetEnvironmentVariable("EVVOTRA_API_URL");
+            if (!string.IsNullOrEmpty(apiUrl))
+                url = new Uri(new Uri(apiUrl), new Uri(url).PathAndQuery).ToString();
+            return base.SetBaseUrl(url);
         }
     }
     /// <summary>
