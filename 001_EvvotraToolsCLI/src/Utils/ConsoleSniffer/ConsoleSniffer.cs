@@ -12,8 +12,8 @@ public static class ConsoleSniffer
     public static string GetInput(List<string> history)
     {
         var data = "";
-        // Starts at the newest entry so the first Up press shows the last command entered.
-        var currentHistoryIndex = history.Count - 1;
+        // Starts one past the newest entry so the first Up press shows the last command entered.
+        var currentHistoryIndex = history.Count;
         ConsoleKeyInfo key;
 
         DrawInputSymbols();
@@ -26,6 +26,9 @@ public static class ConsoleSniffer
                     continue;
 
                 case ConsoleKey.Backspace:
+                    // Only Ctrl-H's echo moves the cursor back; DEL's echo leaves it in place.
+                    if (key.KeyChar != '\b')
+                        Console.SetCursorPosition(Console.CursorLeft - 1, Console.CursorTop);
                     data = RemoveFromString(data);
                     if (Console.CursorLeft < Constants.InputSymbol.Length)
                         Console.SetCursorPosition(Constants.InputSymbol.Length, Console.CursorTop);
@@ -33,26 +36,16 @@ public static class ConsoleSniffer
                     break;
 
                 case ConsoleKey.UpArrow:
-                    // A negative index means Up ran past the oldest entry; it is clamped back to
-                    // the first item.
-                    if (currentHistoryIndex < 0)
-                        currentHistoryIndex = 0;
-                    else if (currentHistoryIndex >= history.Count)
-                        currentHistoryIndex = history.Count - 2;
-                    data = history.GetValueAt(currentHistoryIndex);
-                    currentHistoryIndex--;
+                    // Steps back one entry and stops at the oldest; with no history the line stays.
+                    currentHistoryIndex = Math.Max(currentHistoryIndex - 1, 0);
+                    data = history.GetValueAt(currentHistoryIndex) ?? data;
                     WriteHistory(Console.CursorLeft, data);
                     break;
 
                 case ConsoleKey.DownArrow:
-                    // After running past the start, Down resumes at the second entry because the
-                    // first was already shown.
-                    if (currentHistoryIndex < 0)
-                        currentHistoryIndex = 1;
-                    else if (currentHistoryIndex >= history.Count)
-                        currentHistoryIndex = history.Count - 1;
-                    data = history.GetValueAt(currentHistoryIndex);
-                    currentHistoryIndex++;
+                    // Steps forward one entry and stops at the newest.
+                    currentHistoryIndex = Math.Min(currentHistoryIndex + 1, history.Count - 1);
+                    data = history.GetValueAt(currentHistoryIndex) ?? data;
                     WriteHistory(Console.CursorLeft, data);
                     break;
 
@@ -93,8 +86,8 @@ public static class ConsoleSniffer
     }
     private static string RemoveFromString(string command)
     {
-        // Backspace has already moved the cursor back one column, so the index removed is the
-        // cursor column minus the prompt length.
+        // The cursor already stands on the character to remove, so its index is the cursor
+        // column minus the prompt length.
         if (Console.CursorLeft + 1 > Constants.InputSymbol.Length)
         {
             command = command.Any() ? command.Remove(Console.CursorLeft - Constants.InputSymbol.Length, 1) : string.Empty;
