@@ -1,4 +1,5 @@
 using System.Text.Json;
+using System.Text.Json.Serialization;
 
 namespace PRINETOR.Domain.Core.Extensions;
 
@@ -11,9 +12,9 @@ public static class StringExtensions
         char.ToUpperInvariant(value[0]) + value[1..].ToLowerInvariant();
 
     /// <summary>
-    /// The counterpart of ObjectExtensions.Serialize: web defaults, so names match without case.
-    /// Throws on text that is not JSON.
+    /// The counterpart of ObjectExtensions.Serialize: web defaults, so names match without case,
+    /// and enums read by name. Throws on text that is not JSON.
     /// </summary>
     public static T? Deserialize<T>(this string json) =>
-        JsonSerializer.Deserialize<T>(json, new JsonSerializerOptions(JsonSerializerDefaults.Web));
+        JsonSerializer.Deserialize<T>(json, new JsonSerializerOptions(JsonSerializerDefaults.Web) { Converters = { new JsonStringEnumConverter() } });
 }
