@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using Evvotra.Tools.CLI.Tools;
 using Xunit;
 
@@ -9,6 +10,28 @@ namespace Evvotra.Tests;
 /// </summary>
 public class CommandTests(CommandFixture cli) : IClassFixture<CommandFixture>
 {
+    [Fact]
+    public async Task Start_ShowsBannerOffersSignInRunsTheArgumentsAndPrompts()
+    {
+        var start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
+        foreach (var arg in new[] { Path.Combine(AppContext.BaseDirectory, "Evvotra.Tools.CLI.dll"), "commission", "details", "--sku", "UNL-40" })
+            start.ArgumentList.Add(arg);
+        start.Environment["XDG_CONFIG_HOME"] = Directory.CreateTempSubdirectory("evvotra-start-").FullName;
+        using var program = Process.Start(start)!;
+        await program.StandardInput.WriteAsync($"y\n{CommandFixture.Email}\n{CommandFixture.Password}\n");
+        program.StandardInput.Close();
+
+        // The >>> prompt reads keys from a terminal, so without one the program stops there.
+        var output = await program.StandardOutput.ReadToEndAsync();
+        await program.WaitForExitAsync();
+
+        Assert.Contains(@"|____/ \___/ \___/|_| |_| |_(_)___/|____/", output);
+        Assert.Contains("You are not signed in...", output);
+        Assert.Contains($"Welcome, {CommandFixture.Email}!", output);
+        Assert.Contains("\"description\": \"unlimited talk and text\"", output);
+        Assert.EndsWith(">>>", output.TrimEnd());
+    }
+
     [Fact]
     public async Task Login_SavesTokenAndWelcomesUser()
     {
