@@ -56,13 +56,18 @@ public sealed class CommandFixture : IDisposable
     }
 
     /// <summary>
-    /// Activates a new line on plan UNL-40 for the client and returns its MDN.
+    /// The console input of "mdn activation": a line on plan UNL-40 for the client, SIM "89" + MDN.
+    /// </summary>
+    public static string ActivationInput(string mdn, string clientEmail) =>
+        $"\"mdn\": \"{mdn}\"\n\"sim\": \"89{mdn}\"\n\"imei\": \"356938035643809\"\n\"planSku\": \"UNL-40\"\n\"clientEmail\": \"{clientEmail}\"\n\n";
+
+    /// <summary>
+    /// Activates a new line for the client and returns its MDN.
     /// </summary>
     public string Activate(string clientEmail = "jane@customer.example")
     {
         var mdn = Interlocked.Increment(ref _lastMdn).ToString();
-        Run($"\"mdn\": \"{mdn}\"\n\"sim\": \"89{mdn}\"\n\"imei\": \"356938035643809\"\n\"planSku\": \"UNL-40\"\n\"clientEmail\": \"{clientEmail}\"\n\n",
-            "mdn", "activation");
+        Run(ActivationInput(mdn, clientEmail), "mdn", "activation");
         return mdn;
     }
 

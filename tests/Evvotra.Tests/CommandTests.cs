@@ -76,8 +76,7 @@ public class CommandTests(CommandFixture cli) : IClassFixture<CommandFixture>
     [Fact]
     public void Activation_ReadsTheRequestFromTheConsole()
     {
-        var output = cli.Run("\"mdn\": \"5552000001\"\n\"sim\": \"8901\"\n\"imei\": \"356938035643809\"\n\"planSku\": \"UNL-40\"\n\"clientEmail\": \"jane@customer.example\"\n\n",
-            "mdn", "activation");
+        var output = cli.Run(CommandFixture.ActivationInput("5552000001", "jane@customer.example"), "mdn", "activation");
 
         Assert.Contains("\"mdn\": \"5552000001\"", output);
         Assert.Contains("\"priceplanid\": \"pp-1\"", output);
