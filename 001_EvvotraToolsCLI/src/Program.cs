@@ -29,11 +29,10 @@ internal class Program
         // alike.
         if (!toContinue)
         {
-            // Split() breaks on whitespace, so an email or password containing a space becomes
-            // extra arguments.
+            // Split into at most six parts, so the password, last, keeps its spaces.
             startUpComand = StartUpLogin();
             if (startUpComand != "")
-                await baseCommand.InitRootCommand(startUpComand.Split());
+                await baseCommand.InitRootCommand(startUpComand.Split(' ', 6));
             startUpComand = null;
         }
 

@@ -82,6 +82,9 @@ public class CommandTests(CommandFixture cli) : IClassFixture<CommandFixture>
         Assert.Contains("\"priceplanid\": \"pp-1\"", output);
         Assert.Contains("\"resellerclientid\": \"c-1\"", output);
         Assert.Contains("\"resellerid\": \"u-1\"", output);
+
+        // An empty first line sends an empty request, which the backend refuses.
+        Assert.Contains("\"status\": false", cli.Run("\n", "mdn", "activation"));
     }
 
     [Fact]

@@ -26,8 +26,11 @@ namespace Evvotra.Tools.CLI.Tools
 
                 objects += line;
             }
-            // Throws IndexOutOfRangeException when the first line is empty, because nothing has
-            // been collected.
+            // An empty first line collects nothing, so the request is an empty object.
+            if (string.IsNullOrEmpty(objects))
+            {
+                objects = "{";
+            }
             if (objects[objects.Length-1] != '}')
             {
                 objects += "}";
