@@ -1,4 +1,5 @@
 using System.Net;
+using System.Reflection;
 using System.Text.Json.Nodes;
 using System.Xml.Serialization;
 using PRINETOR.Infrastructure.Services.Abstractions.HttpClient;
@@ -42,9 +43,13 @@ public class HttpClientImplementationTests
         Assert.Contains("application/json", server.LastRequest);
         Assert.Equal("widget", post.Model!.Name);
 
+        var inner = typeof(HttpClientImplementation).GetField("_httpClient", BindingFlags.NonPublic | BindingFlags.Instance)!;
+        var previous = (HttpClient)inner.GetValue(client)!;
         var delete = await client.DeleteAsync<Item>(default, null, Headers);
         Assert.StartsWith("DELETE / HTTP/1.1", server.LastRequest);
         Assert.Equal("widget", delete.Model!.Name);
+        // Each request releases the client of the one before.
+        await Assert.ThrowsAsync<ObjectDisposedException>(() => previous.GetAsync(server.Url));
     }
 
     [Fact]
@@ -165,6 +170,13 @@ public class HttpClientImplementationTests
             await new HttpClientImplementation { BaseUrl = "http://sub.wirelessprovisioning.com/api", ActionProviderRequestResult = reports.Add }
                 .PostAsync<object, JsonObject>(entity, default, isJson: false);
             Assert.Single(reports);
+
+            // A JSON post answered OK keeps its reply.
+            using var ok = new LoopbackServer(200, "application/json", """{"name":"widget","count":3}""");
+            HttpClient.DefaultProxy = new WebProxy(ok.Url);
+            var json = await new HttpClientImplementation { BaseUrl = $"http://{host}/api" }.PostAsync<Item, Item>(new Item(), default);
+            Assert.Null(json.Error);
+            Assert.Equal("widget", json.Model!.Name);
         }
         finally
         {

@@ -17,7 +17,7 @@ namespace PRINETOR.Infrastructure.Services.Abstractions.HttpClient;
 
 /// <summary>
 /// Every request builds a new System.Net.Http.HttpClient from BaseUrl and stores it in _httpClient,
-/// replacing the previous one without disposing it. Dispose only releases the most recent one.
+/// disposing the previous one. Dispose releases the most recent one.
 /// </summary>
 public sealed class HttpClientImplementation : IHttpClient
 {
@@ -80,9 +80,7 @@ public sealed class HttpClientImplementation : IHttpClient
                 return responseModel;
             }
 
-            // Regex.Unescape turns escape sequences such as \n in the error body back into
-            // characters.
-            responseModel.Error = $"Get: {requestUri}. {Regex.Unescape(data)}";
+            responseModel.Error = $"Get: {requestUri}. {Unescape(data)}";
         }
         catch (Exception e)
         {
@@ -118,8 +116,8 @@ public sealed class HttpClientImplementation : IHttpClient
                 // "Red" is used for the wirelessprovisioning host and "Purple" for the other.
                 var provider = host.Contains("wirelessprovisioning") ? "Red" : "Purple";
                 // The exchange is reported before the status check, so failed replies are reported
-                // too. GetProviderMethod expects XML, so a JSON body sent to these hosts makes it
-                // throw, and the result becomes an Error.
+                // too. GetProviderMethod expects XML, so a JSON body sent to these hosts is reported
+                // with an empty method name.
                 var methodName = GetProviderMethod(dto);
                 ActionProviderRequestResult?.Invoke(new ProviderRequestResultDto
                 {
@@ -149,7 +147,7 @@ public sealed class HttpClientImplementation : IHttpClient
                 return responseModel;
             }
 
-            responseModel.Error = $"Get: {requestUri}. {Regex.Unescape(data)}";
+            responseModel.Error = $"Get: {requestUri}. {Unescape(data)}";
         }
         catch (Exception e)
         {
@@ -250,7 +248,7 @@ public sealed class HttpClientImplementation : IHttpClient
             }
         }
         else
-            responseModel.Error = $"Get: {requestUri}. {Regex.Unescape(data)}";
+            responseModel.Error = $"Get: {requestUri}. {Unescape(data)}";
     }
 
     /// <summary>
@@ -280,6 +278,7 @@ public sealed class HttpClientImplementation : IHttpClient
 
     private System.Net.Http.HttpClient Client()
     {
+        _httpClient?.Dispose();
         var client = new System.Net.Http.HttpClient();
 
         // BaseUrl must be set and absolute before any request, or the Uri constructor throws, and
@@ -292,25 +291,48 @@ public sealed class HttpClientImplementation : IHttpClient
     /// <summary>
     /// Takes the method name from the root's last child. For a SOAP-style Body it is the first
     /// element inside it; otherwise it is that child's "type" or "Type" attribute. A missing
-    /// attribute throws.
+    /// attribute, or a request that is not XML, gives an empty name.
     /// </summary>
     private static string GetProviderMethod(string request)
     {
-        var xmlDocument = new XmlDocument();
-        xmlDocument.LoadXml(request);
-        var lastDoc = string.Empty;
-        var node = xmlDocument.DocumentElement.LastChild;
-        if (node.Name.Contains("Body"))
+        try
         {
-            lastDoc = node?.FirstChild?.Name;
-        }
-        else
-        {
-            var xmlNode = node?.Attributes?.GetNamedItem("type") ?? node?.Attributes?.GetNamedItem("Type");
-            lastDoc = xmlNode.Value;
-        }
+            var xmlDocument = new XmlDocument();
+            xmlDocument.LoadXml(request);
+            var lastDoc = string.Empty;
+            var node = xmlDocument.DocumentElement.LastChild;
+            if (node.Name.Contains("Body"))
+            {
+                lastDoc = node?.FirstChild?.Name;
+            }
+            else
+            {
+                var xmlNode = node?.Attributes?.GetNamedItem("type") ?? node?.Attributes?.GetNamedItem("Type");
+                lastDoc = xmlNode.Value;
+            }
 
-        return lastDoc;
+            return lastDoc;
+        }
+        catch (Exception)
+        {
+            return string.Empty;
+        }
+    }
+
+    /// <summary>
+    /// Turns escape sequences such as \n in an error body back into characters, and returns the
+    /// text unchanged if it holds one that Regex does not know, such as a Windows path.
+    /// </summary>
+    private static string Unescape(string data)
+    {
+        try
+        {
+            return Regex.Unescape(data);
+        }
+        catch (ArgumentException)
+        {
+            return data;
+        }
     }
 
     /// <summary>
