@@ -34,8 +34,8 @@ public class ByteExtensionsTests
 
         var text = guid.ToStringFromBase64();
 
-        Assert.Equal(22, text.Length);
-        Assert.Equal("!" + Convert.ToBase64String(guid.ToByteArray())[..21].Replace("/", "_").Replace("+", "-"), text);
+        Assert.Equal(23, text.Length);
+        Assert.Equal("!" + Convert.ToBase64String(guid.ToByteArray())[..22].Replace("/", "_").Replace("+", "-"), text);
         Assert.DoesNotContain('/', text);
         Assert.DoesNotContain('+', text);
     }

@@ -10,6 +10,7 @@ public class NumberExtensionsTests
     {
         Assert.Equal(2.67, 2.678.Truncate(2));
         Assert.Equal(-2.67, (-2.678).Truncate(2));
+        Assert.Equal(0.29, 0.29.Truncate(2));
     }
 
     [Fact]

@@ -40,8 +40,8 @@ public static class ByteExtensions
     {
         var enc = Convert.ToBase64String(guid.ToByteArray());
         enc = enc.Replace("/", "_").Replace("+", "-").Insert(0, "!");
-        // 16 bytes encode to 24 chars ending in padding; after the "!" prefix, 22 chars keep "!"
-        // plus 21.
-        return enc[..22];
+        // 16 bytes encode to 22 chars and 2 of padding; after the "!" prefix, 23 chars keep "!"
+        // and all 22.
+        return enc[..23];
     }
 }

@@ -4,7 +4,7 @@ public static class NumberExtensions
     /// <summary>
     ///  To truncate consistently, you need to not only remove additional decimals to the given precision but also round the decimal representation in the right direction
     /// </summary>
-    public static double Truncate(this double value, int precision) => Math.Truncate(value * Math.Pow(10, precision)) / Math.Pow(10, precision);
+    public static double Truncate(this double value, int precision) => (double)((decimal)value).Truncate(precision);
 
     public static decimal Truncate(this decimal value, int precision)
     {
