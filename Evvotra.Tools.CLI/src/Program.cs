@@ -20,7 +20,7 @@ internal class Program
 
         BaseCommand baseCommand = new();
 
-        string? startUpComand = null;
+        string? startUpCommand = null;
         ConsoleSpinner.Start();
         var toContinue = await LoginEngine.CheckTokenExpirationTime();
         ConsoleSpinner.Stop();
@@ -30,10 +30,10 @@ internal class Program
         if (!toContinue)
         {
             // Split into at most six parts, so the password, last, keeps its spaces.
-            startUpComand = StartUpLogin();
-            if (startUpComand != "")
-                await baseCommand.InitRootCommand(startUpComand.Split(' ', 6));
-            startUpComand = null;
+            startUpCommand = StartUpLogin();
+            if (startUpCommand != "")
+                await baseCommand.InitRootCommand(startUpCommand.Split(' ', 6));
+            startUpCommand = null;
         }
 
         if (args.Length > 0)
@@ -41,11 +41,11 @@ internal class Program
         var history = new List<string>();
         while (true)
         {
-            startUpComand = ConsoleSniffer.GetInput(history);
-            args = startUpComand.Split();
+            startUpCommand = ConsoleSniffer.GetInput(history);
+            args = startUpCommand.Split();
             if (args.Length > 0)
                 await baseCommand.InitRootCommand(args);
-            startUpComand = null;
+            startUpCommand = null;
         }
     }
 

@@ -44,7 +44,7 @@ internal class AuthorizationCommand
     void InitHandlers()
     {
         // Neither option is marked required, so either value can arrive as null.
-        LoginCommand.SetHandlerCusom(emailOption, passwordOption, async (email, password) =>
+        LoginCommand.SetHandlerCustom(emailOption, passwordOption, async (email, password) =>
         {
             // A default token, which can never be cancelled.
             CancellationToken cancellationToken = new CancellationToken();

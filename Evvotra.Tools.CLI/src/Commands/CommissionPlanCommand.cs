@@ -11,13 +11,13 @@ namespace Evvotra.Tools.CLI.Commands;
 public class CommissionPlanCommand
 {
     readonly CommissionPlanHelper _commissionPlanHelper;
-    public Command CommissionPlanRootCommadn;
+    public Command CommissionPlanRootCommand;
     public Command GetCommissionPlanCommand;
     public Option<string> skuOption;
 
     public CommissionPlanCommand()
     {
-        CommissionPlanRootCommadn = new Command("commission", "Commission Plan API");
+        CommissionPlanRootCommand = new Command("commission", "Commission Plan API");
         GetCommissionPlanCommand = new Command("details", "Get commission plan by SKU");
         // Required, so the parser rejects the command when --sku is missing.
         skuOption = new Option<string>("--sku", "SKU") { IsRequired = true };
@@ -33,7 +33,7 @@ public class CommissionPlanCommand
 
     void InitSubCommands()
     {
-        CommissionPlanRootCommadn.Add(GetCommissionPlanCommand);
+        CommissionPlanRootCommand.Add(GetCommissionPlanCommand);
     }
 
     void InitOptions()
@@ -46,7 +46,7 @@ public class CommissionPlanCommand
         GetCommissionPlanCommand.SetHandlerCustom(skuOption, async (sku) =>
         {
             // Reads the access token kept by the login command.
-            var token = await Tools.LoginEngine.GetAccsessTokenAsync();
+            var token = await Tools.LoginEngine.GetAccessTokenAsync();
             var result = await _commissionPlanHelper.GetCommissionPlansAsync(sku, token);
             // Lower-casing applies to every value in the output, not only the keys.
             Console.WriteLine(JsonSerializer.Serialize(result, new JsonSerializerOptions { WriteIndented = true }).ToLower());

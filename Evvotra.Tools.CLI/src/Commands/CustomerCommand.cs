@@ -47,7 +47,7 @@ public class CustomerCommand
         GetCustomerDetailsCommand.SetHandlerCustom(customerEmailOption, async (email) =>
         {
             // Reads the access token kept by the login command.
-            var token = await Tools.LoginEngine.GetAccsessTokenAsync();
+            var token = await Tools.LoginEngine.GetAccessTokenAsync();
             var result = await _customerHelper.GetDetailsAsync(email, token);
             // Lower-casing applies to every value in the output, not only the keys.
             Console.WriteLine(JsonSerializer.Serialize(result, new JsonSerializerOptions { WriteIndented = true }).ToLower());

@@ -54,7 +54,7 @@ public class DeviceCommand
     {
         // All three options are passed to the generic overload, which never starts the spinner
         // itself.
-        CheckCommand.SetHandlerCusom(imeiOption, typeOption, is4GOption, async (imei, type, is4G) =>
+        CheckCommand.SetHandlerCustom(imeiOption, typeOption, is4GOption, async (imei, type, is4G) =>
          {
              // An unsupported type is rejected before any token or network work; the handler still
              // returns true.
@@ -66,7 +66,7 @@ public class DeviceCommand
 
              // The spinner starts only after the type check, so a rejected type prints no spinner.
              Tools.ConsoleSpinner.Start();
-             var token = await Tools.LoginEngine.GetAccsessTokenAsync();
+             var token = await Tools.LoginEngine.GetAccessTokenAsync();
              var model = new CheckDeviceImeiRequest();
              // The input is matched without case, so "red" passes and is sent capitalised, as
              // "Red".

@@ -100,7 +100,7 @@ namespace Evvotra.Tools.CLI.Commands
         {
             // Reads the request before starting the spinner, so the spinner does not draw over the
             // user's typing.
-            CreateMdnNewActivationCommand.SetHandlerCusom(async () =>
+            CreateMdnNewActivationCommand.SetHandlerCustom(async () =>
             {
                 string request = ConsoleJsonReaderEngine.ReadJsonFormat();
                 ConsoleSpinner.Start();
@@ -110,7 +110,7 @@ namespace Evvotra.Tools.CLI.Commands
                 CreateMdnNewActivationRequest model = JsonConvert.DeserializeObject<CreateMdnNewActivationRequest>(
                     request);
                 // A token is fetched for every call; nothing here caches it between commands.
-                Dictionary<string, string> token = await LoginEngine.GetAccsessTokenAsync();
+                Dictionary<string, string> token = await LoginEngine.GetAccessTokenAsync();
 
                 ObjectContainer<CreateMdnNewActivationResponse> result = await _mdnHelper.CreateMdnNewActivationAsync(
                     model, token);
@@ -125,14 +125,14 @@ namespace Evvotra.Tools.CLI.Commands
                 // prints and returns true.
                 return true;
             });
-            CreateMdnPortableCommand.SetHandlerCusom(async () =>
+            CreateMdnPortableCommand.SetHandlerCustom(async () =>
             {
                 string request = ConsoleJsonReaderEngine.ReadJsonFormat();
                 ConsoleSpinner.Start();
 
                 CreateMdnPortableRequest model = JsonConvert.DeserializeObject<CreateMdnPortableRequest>(
                     request);
-                Dictionary<string, string> token = await LoginEngine.GetAccsessTokenAsync();
+                Dictionary<string, string> token = await LoginEngine.GetAccessTokenAsync();
 
                 ObjectContainer<CreateMdnPortableResponse> result = await _mdnHelper.CreateMdnPortableAsync(
                     model, token);
@@ -148,7 +148,7 @@ namespace Evvotra.Tools.CLI.Commands
             // parsing fails before this runs if --mdn is missing.
             DisconnectMDNCommand.SetHandlerCustom(mdnOption, async (string mdn) =>
             {
-                Dictionary<string, string> token = await LoginEngine.GetAccsessTokenAsync();
+                Dictionary<string, string> token = await LoginEngine.GetAccessTokenAsync();
 
                 ObjectContainer<DisconnectMdnResponse> result = await _mdnHelper.DisconnectMdnAsync(
                     mdn, token);
@@ -162,7 +162,7 @@ namespace Evvotra.Tools.CLI.Commands
             );
             ReconnectMDNCommand.SetHandlerCustom(mdnOption, async (string mdn) =>
             {
-                Dictionary<string, string> token = await LoginEngine.GetAccsessTokenAsync();
+                Dictionary<string, string> token = await LoginEngine.GetAccessTokenAsync();
 
                 ObjectContainer<ReconnectMdnResponse> result = await _mdnHelper.ReconnectMdnAsync(
                     mdn, token);
@@ -176,7 +176,7 @@ namespace Evvotra.Tools.CLI.Commands
             );          
             // The three options arrive in the order listed, so the lambda's parameters must stay
             // in the same order as the options.
-            UpdatePlanCommand.SetHandlerCusom<string>(mdnOption, newPlanSkuOption,
+            UpdatePlanCommand.SetHandlerCustom<string>(mdnOption, newPlanSkuOption,
                 updatePlanTypeOption, async (string mdn, string newPlanSku, string planType) =>
             {
                 // The MDN is not put in the request body; it is passed to the helper separately
@@ -187,7 +187,7 @@ namespace Evvotra.Tools.CLI.Commands
                     UpdatePlanType = planType
                 };
 
-                Dictionary<string, string> token = await LoginEngine.GetAccsessTokenAsync();
+                Dictionary<string, string> token = await LoginEngine.GetAccessTokenAsync();
 
                 ObjectContainer<UpdatePlanByMdnResponse> result = await _mdnHelper.UpdatePlanByMdnAsync
                     (model,  mdn, token);
@@ -200,7 +200,7 @@ namespace Evvotra.Tools.CLI.Commands
             );
             CheckSimCommand.SetHandlerCustom(mdnOption, async (string mdn) =>
             {
-                Dictionary<string, string> token = await LoginEngine.GetAccsessTokenAsync();
+                Dictionary<string, string> token = await LoginEngine.GetAccessTokenAsync();
 
                 ObjectContainer<CheckSimByMdnResponse> result = await _mdnHelper.CheckSimByMdnAsync
                     (mdn, token);
@@ -213,7 +213,7 @@ namespace Evvotra.Tools.CLI.Commands
             );
             GetPurchaseCommand.SetHandlerCustom(mdnOption, async (string mdn) =>
             {
-                Dictionary<string, string> token = await LoginEngine.GetAccsessTokenAsync();
+                Dictionary<string, string> token = await LoginEngine.GetAccessTokenAsync();
 
                 ObjectContainer<GetPurchaseByMdnResponse> result = await _mdnHelper.GetPurchaseByMdn
                     (mdn, token);

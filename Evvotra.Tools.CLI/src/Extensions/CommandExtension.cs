@@ -10,7 +10,7 @@ public static class CommandExtension
     /// Wires a handler with no options; the function starts the spinner itself, once it has read
     /// its input, and the spinner stops in finally, even when the call throws.
     /// </summary>
-    public static void SetHandlerCusom(this Command command, Func<Task<bool>> function)
+    public static void SetHandlerCustom(this Command command, Func<Task<bool>> function)
     {
         command.SetHandler(
         async () =>
@@ -58,7 +58,7 @@ public static class CommandExtension
     /// <summary>
     /// Two-option handler; both options must share the type T.
     /// </summary>
-    public static void SetHandlerCusom<T>(this Command command, Option<T> option1, Option<T> option2, Func<T, T, Task<bool>> function)
+    public static void SetHandlerCustom<T>(this Command command, Option<T> option1, Option<T> option2, Func<T, T, Task<bool>> function)
     {
         command.SetHandler(
         async (T param, T param2) =>
@@ -81,7 +81,7 @@ public static class CommandExtension
     /// <summary>
     /// Three-option handler, all of type T.
     /// </summary>
-    public static void SetHandlerCusom<T>(this Command command, Option<T> option1, Option<T> option2, Option<T> option3, Func<T, T, T, Task<bool>> function)
+    public static void SetHandlerCustom<T>(this Command command, Option<T> option1, Option<T> option2, Option<T> option3, Func<T, T, T, Task<bool>> function)
     {
         command.SetHandler(
         async (T param, T param2, T param3) =>
@@ -106,7 +106,7 @@ public static class CommandExtension
     /// Two options of T and one of T2; unlike the other overloads, it never starts the spinner, yet
     /// still stops it in finally.
     /// </summary>
-    public static void SetHandlerCusom<T, T2>(this Command command, Option<T> option1, Option<T> option2, Option<T2> option3, Func<T, T, T2, Task<bool>> function)
+    public static void SetHandlerCustom<T, T2>(this Command command, Option<T> option1, Option<T> option2, Option<T2> option3, Func<T, T, T2, Task<bool>> function)
     {
         command.SetHandler(
         async (T param, T param2, T2 param3) =>

@@ -9,7 +9,7 @@ public static class LoginEngine
     /// Cached session first, then the saved file, and otherwise asks the user; answering no ends
     /// the process.
     /// </summary>
-    public static async Task<Dictionary<string, string>> GetAccsessTokenAsync()
+    public static async Task<Dictionary<string, string>> GetAccessTokenAsync()
     {
         if (Constants.SessionToken != null)
             return Constants.SessionToken;

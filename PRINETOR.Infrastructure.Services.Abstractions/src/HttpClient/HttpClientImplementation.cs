@@ -90,7 +90,7 @@ public sealed class HttpClientImplementation : IHttpClient
         return responseModel;
     }
 
-    public async Task<ResultResponse<TResult>> PostAsync<TTModel, TResult>(TTModel entity,
+    public async Task<ResultResponse<TResult>> PostAsync<TModel, TResult>(TModel entity,
         CancellationToken cancellationToken,
         Uri? requestUri = null,
         IDictionary<string, string>? customHeaders = null, bool isJson = true,

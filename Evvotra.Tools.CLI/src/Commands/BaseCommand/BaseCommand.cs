@@ -45,7 +45,7 @@ namespace Evvotra.Tools.CLI.Commands.BaseCommand
                 _deviceCommand.DeviceRootCommand,
                 _mdnCommand.MdnRootCommand,
                 _customerCommand.CustomerRootCommand,
-                _planCommand.CommissionPlanRootCommadn,
+                _planCommand.CommissionPlanRootCommand,
                 ClearCommand,
                 ExitCommand
             };
