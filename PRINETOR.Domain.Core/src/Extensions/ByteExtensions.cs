@@ -24,9 +24,9 @@ public static class ByteExtensions
     public static byte[] Decompress(this byte[] bytes)
     {
         using var orgStream = new MemoryStream(bytes);
-        using var gzip = new BrotliStream(orgStream, CompressionMode.Decompress);
+        using var brotliStream = new BrotliStream(orgStream, CompressionMode.Decompress);
         using var tiStream = new MemoryStream();
-        gzip.CopyTo(tiStream);
+        brotliStream.CopyTo(tiStream);
         return tiStream.ToArray();
     }
 

@@ -72,10 +72,10 @@ public static class DateTimeOffsetExtensions
     /// </summary>
     public static int DateTimeMonth(this DateTimeOffset dt, DateTimeOffset birthday)
     {
-        var year = birthday.Month - dt.Month;
-        if (year < 0)
-            year += 12;
-        return year;
+        var months = birthday.Month - dt.Month;
+        if (months < 0)
+            months += 12;
+        return months;
     }
 
     /// <summary>

@@ -10,11 +10,11 @@ public static class NumberExtensions
     {
         // Only the fractional part is scaled, which keeps fractional * factor small when the whole
         // value is large.
-        var decimalPart = Math.Truncate(value); //0
-        var fractional  = value - decimalPart;  //0.054312
+        var integerPart = Math.Truncate(value); //0
+        var fractional  = value - integerPart;  //0.054312
         var factor      = (decimal) Math.Pow(10, precision); //100
         var fTruncated  = Math.Truncate(fractional * factor) / factor; //0.05
-        return decimalPart + fTruncated;
+        return integerPart + fTruncated;
     }
 
     /// <summary>

@@ -299,19 +299,19 @@ public sealed class HttpClientImplementation : IHttpClient
         {
             var xmlDocument = new XmlDocument();
             xmlDocument.LoadXml(request);
-            var lastDoc = string.Empty;
+            var methodName = string.Empty;
             var node = xmlDocument.DocumentElement.LastChild;
             if (node.Name.Contains("Body"))
             {
-                lastDoc = node?.FirstChild?.Name;
+                methodName = node?.FirstChild?.Name;
             }
             else
             {
                 var xmlNode = node?.Attributes?.GetNamedItem("type") ?? node?.Attributes?.GetNamedItem("Type");
-                lastDoc = xmlNode.Value;
+                methodName = xmlNode.Value;
             }
 
-            return lastDoc;
+            return methodName;
         }
         catch (Exception)
         {
