@@ -126,8 +126,7 @@ public static class DateTimeOffsetExtensions
         else
             dateValue = dt.AddDays(1).DateValue() - dt2.DateValue(); // Fix negative dates
 
-        var monthsValue = dateValue / 31;
-        return monthsValue;
+        return dateValue / 31;
     }
 
     /// <summary>

@@ -6,16 +6,12 @@ public static class ExpressionExtensions
 {
     public static string GetPropertyName<T>(this Expression<Func<T>> expression)
     {
-        var member = expression.Body;
-        var result = GetName(member);
-        return result;
+        return GetName(expression.Body);
     }
 
     public static string GetPropertyName<T>(this Expression<Func<T, object>> expression)
     {
-        var member = expression.Body;
-        var result = GetName(member);
-        return result;
+        return GetName(expression.Body);
     }
 
     /// <summary>

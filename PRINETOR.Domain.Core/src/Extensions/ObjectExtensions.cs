@@ -63,7 +63,6 @@ public static class ObjectExtensions
     {
         // Copies only what default JSON serialization round-trips, mainly public properties.
         var json = JsonSerializer.Serialize(obj);
-        var result = JsonSerializer.Deserialize<T>(json);
-        return result;
+        return JsonSerializer.Deserialize<T>(json);
     }
 }

@@ -24,7 +24,6 @@ public class ResultResponse<T> : IResponseDto
     /// </summary>
     public override string ToString()
     {
-        var jsonString = JsonSerializer.Serialize(this);
-        return jsonString;
+        return JsonSerializer.Serialize(this);
     }
 }

@@ -65,8 +65,7 @@ using DTOs;
 
         public async Task<ObjectContainer<CreateMdnPortableResponse>> CreateMdnPortableAsync(IRequestDto dto, Dictionary<string, string> token)
         {
-            // string.Format with no arguments returns the constant unchanged.
-            base.SetBaseUrl(string.Format(urlCreatePurchasePortNumber));
+            base.SetBaseUrl(urlCreatePurchasePortNumber);
             var request = dto as CreateMdnPortableRequest;
             var result = await base.HttpClient.PutAsync<CreateMdnPortableRequest, ObjectContainer<CreateMdnPortableResponse>>(request, default, default, token);
             return await Task.FromResult(new ObjectContainer<CreateMdnPortableResponse>()
