@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 namespace Evvotra.Tools.CLI.Helpers.CommissionPlan
 {
     using Evvotra.Tools.CLI.Helpers.CommissionPlan.DTOs.Response;
-    using DTOs.Response;
 
     /// <summary>
     /// Looks up the commission configuration for a plan SKU.

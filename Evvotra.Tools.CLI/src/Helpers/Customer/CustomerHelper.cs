@@ -10,7 +10,6 @@ using System.Threading.Tasks;
 namespace Evvotra.Tools.CLI.Helpers.Customer
 {
     using Evvotra.Tools.CLI.Helpers.Customer.DTOs;
-    using DTOs;
 
     /// <summary>
     /// Fetches customer profiles keyed by email.

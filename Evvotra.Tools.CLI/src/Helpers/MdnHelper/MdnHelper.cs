@@ -11,7 +11,6 @@ using System.Threading.Tasks;
 namespace Evvotra.Tools.CLI.Helpers.MdnHelper
 {
     using Evvotra.Tools.CLI.Helpers.MdnHelper.DTOs;
-using DTOs;
 
     /// <summary>
     /// Wraps the carrier's line endpoints (activation, port-in, plan change, disconnect, reconnect,
