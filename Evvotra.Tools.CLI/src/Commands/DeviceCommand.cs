@@ -87,7 +87,7 @@ public class DeviceCommand
     /// </summary>
     bool CheckInputType(string input)
     {
-        var sSupportedValues = new List<string> { "Red", "Purple" };
-        return sSupportedValues.Contains(input, StringComparer.OrdinalIgnoreCase);
+        var supportedValues = new List<string> { "Red", "Purple" };
+        return supportedValues.Contains(input, StringComparer.OrdinalIgnoreCase);
     }
 }

@@ -25,9 +25,9 @@ public static class ByteExtensions
     {
         using var orgStream = new MemoryStream(bytes);
         using var brotliStream = new BrotliStream(orgStream, CompressionMode.Decompress);
-        using var tiStream = new MemoryStream();
-        brotliStream.CopyTo(tiStream);
-        return tiStream.ToArray();
+        using var decompressedStream = new MemoryStream();
+        brotliStream.CopyTo(decompressedStream);
+        return decompressedStream.ToArray();
     }
 
     /// <summary>
